@@ -7,7 +7,6 @@ using System.Data.Sql;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Messaging;
-using RemoteObject;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using IMDbParse;

@@ -248,23 +248,23 @@ namespace myVideoDB
 			this.PerformLayout();
 		}
 		private System.Windows.Forms.Label languagesLabel;
-		private System.Windows.Forms.CheckedListBox languagesCheckList;
+		internal System.Windows.Forms.CheckedListBox languagesCheckList;
 		private System.Windows.Forms.Label genresLabel;
-		private System.Windows.Forms.CheckedListBox genresCheckList;
+		internal System.Windows.Forms.CheckedListBox genresCheckList;
 		private System.Windows.Forms.Label audioFormatsLabel;
-		private System.Windows.Forms.CheckedListBox audioFormatsCheckList;
+		internal System.Windows.Forms.CheckedListBox audioFormatsCheckList;
 		private System.Windows.Forms.Label durationLabel;
-		private System.Windows.Forms.TextBox durationMinutesLowerTextBox;
-		private System.Windows.Forms.TextBox durationMinutesUpperTextBox;
+		internal System.Windows.Forms.TextBox durationMinutesLowerTextBox;
+		internal System.Windows.Forms.TextBox durationMinutesUpperTextBox;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.TextBox yearUpperTextBox;
-		private System.Windows.Forms.TextBox yearLowerTextBox;
+		internal System.Windows.Forms.TextBox yearUpperTextBox;
+		internal System.Windows.Forms.TextBox yearLowerTextBox;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Button searchButton;
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.Label mpaaRatingLabel;
-		private System.Windows.Forms.CheckedListBox mpaaRatingsCheckedList;
+		internal System.Windows.Forms.CheckedListBox mpaaRatingsCheckedList;
 	}
 }

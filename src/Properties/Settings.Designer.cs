@@ -15,7 +15,7 @@ namespace myVideoDB.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
         public string dbHost {
             get {
                 return ((string)(this["dbHost"]));
@@ -27,7 +27,7 @@ namespace myVideoDB.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("myvideodb")]
         public string dbUser {
             get {
                 return ((string)(this["dbUser"]));
@@ -39,7 +39,7 @@ namespace myVideoDB.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("myvideodb")]
         public string dbPass {
             get {
                 return ((string)(this["dbPass"]));
@@ -51,7 +51,7 @@ namespace myVideoDB.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("myvideodb")]
         public string dbName {
             get {
                 return ((string)(this["dbName"]));

@@ -1,0 +1,158 @@
+namespace myVideoDB
+{
+    partial class MainForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.videoTypeComboBox = new System.Windows.Forms.ToolStripComboBox();
+            this.quickSearchTextBox = new System.Windows.Forms.ToolStripTextBox();
+            this.advancedSearchButton = new System.Windows.Forms.ToolStripButton();
+            this.addVideoButton = new System.Windows.Forms.ToolStripButton();
+            this.settingsButton = new System.Windows.Forms.ToolStripButton();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.videoCountLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.videoListPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.detailedVideoPreviewPanel = new System.Windows.Forms.Panel();
+            this.toolStrip1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.videoTypeComboBox,
+            this.quickSearchTextBox,
+            this.advancedSearchButton,
+            this.addVideoButton,
+            this.settingsButton});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(984, 25);
+            this.toolStrip1.TabIndex = 0;
+            // 
+            // videoTypeComboBox
+            // 
+            this.videoTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.videoTypeComboBox.Name = "videoTypeComboBox";
+            this.videoTypeComboBox.Size = new System.Drawing.Size(121, 25);
+            // 
+            // quickSearchTextBox
+            // 
+            this.quickSearchTextBox.Name = "quickSearchTextBox";
+            this.quickSearchTextBox.Size = new System.Drawing.Size(160, 25);
+            this.quickSearchTextBox.ToolTipText = "Quick Search";
+            this.quickSearchTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.quickSearchTextBox_KeyUp);
+            // 
+            // advancedSearchButton
+            // 
+            this.advancedSearchButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.advancedSearchButton.Name = "advancedSearchButton";
+            this.advancedSearchButton.Text = "Advanced Search";
+            this.advancedSearchButton.Click += new System.EventHandler(this.advancedSearchButton_Click);
+            // 
+            // addVideoButton
+            // 
+            this.addVideoButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.addVideoButton.Name = "addVideoButton";
+            this.addVideoButton.Text = "Add Video";
+            this.addVideoButton.Click += new System.EventHandler(this.addVideoButton_Click);
+            // 
+            // settingsButton
+            // 
+            this.settingsButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.settingsButton.Name = "settingsButton";
+            this.settingsButton.Text = "Settings";
+            this.settingsButton.Click += new System.EventHandler(this.settingsButton_Click);
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.videoCountLabel});
+            this.statusStrip1.Location = new System.Drawing.Point(0, 640);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(984, 22);
+            this.statusStrip1.TabIndex = 3;
+            // 
+            // videoCountLabel
+            // 
+            this.videoCountLabel.Name = "videoCountLabel";
+            this.videoCountLabel.Size = new System.Drawing.Size(0, 17);
+            // 
+            // videoListPanel
+            // 
+            this.videoListPanel.AutoScroll = true;
+            this.videoListPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.videoListPanel.Location = new System.Drawing.Point(0, 25);
+            this.videoListPanel.Name = "videoListPanel";
+            this.videoListPanel.Size = new System.Drawing.Size(662, 615);
+            this.videoListPanel.TabIndex = 1;
+            // 
+            // detailedVideoPreviewPanel
+            // 
+            this.detailedVideoPreviewPanel.AutoScroll = true;
+            this.detailedVideoPreviewPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            this.detailedVideoPreviewPanel.Location = new System.Drawing.Point(662, 25);
+            this.detailedVideoPreviewPanel.Name = "detailedVideoPreviewPanel";
+            this.detailedVideoPreviewPanel.Padding = new System.Windows.Forms.Padding(10);
+            this.detailedVideoPreviewPanel.Size = new System.Drawing.Size(322, 615);
+            this.detailedVideoPreviewPanel.TabIndex = 2;
+            // 
+            // MainForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(984, 662);
+            this.Controls.Add(this.videoListPanel);
+            this.Controls.Add(this.detailedVideoPreviewPanel);
+            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "MainForm";
+            this.Text = "myVideoDB";
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        public System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripComboBox videoTypeComboBox;
+        public System.Windows.Forms.ToolStripTextBox quickSearchTextBox;
+        private System.Windows.Forms.ToolStripButton advancedSearchButton;
+        private System.Windows.Forms.ToolStripButton addVideoButton;
+        private System.Windows.Forms.ToolStripButton settingsButton;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel videoCountLabel;
+        public System.Windows.Forms.FlowLayoutPanel videoListPanel;
+        public System.Windows.Forms.Panel detailedVideoPreviewPanel;
+    }
+}
