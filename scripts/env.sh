@@ -1,18 +1,17 @@
 # Sourced by test.sh and start.sh: installs what is missing, then brings up what the program runs
 # against on this machine: MariaDB on 127.0.0.1 with the schema, Xvfb where there is no display,
-# and the stand-in IMDb site as the HTTP proxy.
+# and the stand-in IMDb site, the HTTP proxy for the program's IMDb requests.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 DB_DIR=${MYVIDEODB_DB_DIR:-/tmp/myvideodb-mariadb}
 IMDB_PORT=${MYVIDEODB_IMDB_PORT:-8642}
 
 missing=""
-for tool in mono:mono-devel mcs:mono-devel Xvfb:xvfb mariadbd:mariadb-server python3:python3; do
-  command -v "${tool%%:*}" >/dev/null || missing="$missing ${tool#*:}"
+for package in mono-devel libgdiplus xvfb mariadb-server; do
+  dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
 done
-[ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || missing="$missing libgdiplus"
 if [ -n "$missing" ]; then
   apt-get update
-  DEBIAN_FRONTEND=noninteractive apt-get install -y $missing xauth ca-certificates
+  DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
 fi
 
 if ! mariadb-admin --socket="$DB_DIR/mysqld.sock" ping >/dev/null 2>&1; then
@@ -34,12 +33,12 @@ done
 
 if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
-  xdpyinfo >/dev/null 2>&1 || pgrep -f "Xvfb :99" >/dev/null || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+  [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
 fi
 
 if ! python3 -c "import socket; socket.create_connection(('127.0.0.1', $IMDB_PORT), 1)" 2>/dev/null; then
   python3 "$ROOT/stubs/imdb/imdb_server.py" "$IMDB_PORT" >/dev/null 2>&1 &
   sleep 1
 fi
-export http_proxy=http://127.0.0.1:$IMDB_PORT
-export no_proxy=
+# Only the program's own runs go through it: "http_proxy=$IMDB_PROXY mono ...".
+IMDB_PROXY=http://127.0.0.1:$IMDB_PORT

@@ -3,4 +3,4 @@
 set -e
 . "$(dirname "$0")/env.sh"
 dotnet build "$ROOT/src/myVideoDB.csproj" -nologo -v q
-exec mono "$ROOT/src/bin/Debug/net48/myVideoDB.exe"
+http_proxy=$IMDB_PROXY no_proxy= exec mono "$ROOT/src/bin/Debug/net48/myVideoDB.exe"

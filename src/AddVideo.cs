@@ -159,8 +159,7 @@ namespace myVideoDB
 				trailerList.Items.Add( pair.Value );
 			}
 
-			// "none" stands for no series. The list is Sorted, so its index depends on the other
-			// names, while clearFields still selects index 0.
+			// "none" at index 0 stands for no series, as in the trailer list.
 			seriesList.Items.Add( "none" );
 			seriesList.SelectedIndex = 0;
 
@@ -455,22 +454,23 @@ namespace myVideoDB
 		{
 			video = null;
 
-			foreach( int index in audioFormatsCheckList.CheckedIndices )
+			// The checked indices are copied first, since unticking changes the collection read.
+			foreach( int index in new ArrayList( audioFormatsCheckList.CheckedIndices ) )
 			{
 				audioFormatsCheckList.SetItemChecked( index, false );
 			}
 
-			foreach( int index in genresCheckList.CheckedIndices )
+			foreach( int index in new ArrayList( genresCheckList.CheckedIndices ) )
 			{
 				genresCheckList.SetItemChecked( index, false );
 			}
 
-			foreach( int index in languagesCheckList.CheckedIndices )
+			foreach( int index in new ArrayList( languagesCheckList.CheckedIndices ) )
 			{
 				languagesCheckList.SetItemChecked( index, false );
 			}
 
-			foreach( int index in subtitlesCheckList.CheckedIndices )
+			foreach( int index in new ArrayList( subtitlesCheckList.CheckedIndices ) )
 			{
 				subtitlesCheckList.SetItemChecked( index, false );
 			}
@@ -490,7 +490,7 @@ namespace myVideoDB
 			directorTextBox.Text = null;
 			imdbNumber.Text = null;
 			castTextBox.Text = null;
-			// Index 0 is the "none" entry only while the sorted series list keeps it first.
+			// Index 0 is the "none" entry.
 			seriesList.SelectedIndex = 0;
 			yearTextBox.Text = null;
 			foreach( RadioButton button in mpaaRatingsPanel.Controls )
@@ -1054,7 +1054,6 @@ namespace myVideoDB
 			this.seriesList.Location = new System.Drawing.Point(6, 95);
 			this.seriesList.Name = "seriesList";
 			this.seriesList.Size = new System.Drawing.Size(186, 21);
-			this.seriesList.Sorted = true;
 			this.seriesList.TabIndex = 23;
 			// 
 			// panel2

@@ -60,15 +60,15 @@ namespace myVideoDB
                 // gives HD and 640 gives SD.
                 if (movie.horizontal_resolution > 756)
                 {
-                    videoFormatPictureBox.Image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "video_format_images/video_format_hd.gif");
+                    videoFormatPictureBox.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "video_format_images/video_format_hd.gif"));
                 }
                 else if (movie.horizontal_resolution >= 720)
                 {
-                    videoFormatPictureBox.Image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "video_format_images/video_format_dvd.gif");
+                    videoFormatPictureBox.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "video_format_images/video_format_dvd.gif"));
                 }
                 else
                 {
-                    videoFormatPictureBox.Image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "video_format_images/video_format_sd.gif");
+                    videoFormatPictureBox.Image = Image.FromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "video_format_images/video_format_sd.gif"));
                 }
 
                 foreach (KeyValuePair<int, Language> entry in movie.languages)

@@ -64,7 +64,8 @@ namespace myVideoDB
             // quickSearchTextBox
             // 
             this.quickSearchTextBox.Name = "quickSearchTextBox";
-            this.quickSearchTextBox.Size = new System.Drawing.Size(160, 25);
+            // Mono lays the box out at its preferred width, which it takes as 0 without this.
+            this.quickSearchTextBox.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
             this.quickSearchTextBox.ToolTipText = "Quick Search";
             this.quickSearchTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.quickSearchTextBox_KeyUp);
             // 

@@ -285,9 +285,8 @@ namespace myVideoDB
 			lock(DbSingleton.usageLock)
 			{
 				MySqlConnection conn = DbSingleton.Instance.getConnection();
-				// These are movie_details ids, while the constructor expects a videos id; the two
-				// match only when the tables keep their ids in step.
-				MySqlCommand command = new MySqlCommand("SELECT id FROM movie_details", conn);
+				// The constructor expects a videos id, so the video_id column is read.
+				MySqlCommand command = new MySqlCommand("SELECT video_id AS id FROM movie_details", conn);
 				MySqlDataReader dataReader = command.ExecuteReader();
 				
 				while(dataReader.Read())
@@ -338,7 +337,7 @@ namespace myVideoDB
 				MySqlConnection conn = DbSingleton.Instance.getConnection();
 				// DISTINCT stops a join that fans out from giving duplicate ids, which would make
 				// Dictionary.Add throw below.
-				string SQLstring = "SELECT DISTINCT(id) " +
+				string SQLstring = "SELECT DISTINCT(video_id) AS id " +
 									"FROM movie_details " + join +
 									" WHERE " + criteria;
 				MySqlCommand command = new MySqlCommand(SQLstring, conn);

@@ -41,9 +41,12 @@ namespace myVideoDB
                 if (reader.Read())
                 {
                     this.id = id;
-                    this.series = new Series(Convert.ToInt32(reader["series_id"]));
+                    Int32 series_id = Convert.ToInt32(reader["series_id"]);
                     this.season = Convert.ToInt32(reader["season"]);
                     this.summary = reader["summary"].ToString();
+                    // Series runs its own query, so the reader is closed first.
+                    reader.Close();
+                    this.series = new Series(series_id);
                 }
                 else
                 {
@@ -177,7 +180,7 @@ namespace myVideoDB
             lock (DbSingleton.usageLock)
             {
                 MySqlConnection connection = DbSingleton.Instance.getConnection();
-                String query = "SELECT DISTINCT(id) FROM television_details " + join + " WHERE " + criteria;
+                String query = "SELECT DISTINCT(video_id) AS id FROM television_details " + join + " WHERE " + criteria;
                 MySqlCommand command = new MySqlCommand(query, connection);
                 foreach (MySqlParameter param in parameters)
                 {
