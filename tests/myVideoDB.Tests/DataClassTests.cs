@@ -68,29 +68,20 @@ namespace myVideoDB.Tests
         [Fact]
         public void TelevisionShowLoadsItsSeriesAndIsFoundByItsVideoId()
         {
-            SeedMovie("Zebra Crossing", "Ann Lee", "Bob Stone", 95, 1990, "Stripes", 3, 640, new[] { 3 }, 2, 1);
-            Series series = new Series();
-            series.title = "Harbour Lights";
-            series.description = "A coastal drama.";
-            Assert.True(series.Save());
-            TelevisionShow show = new TelevisionShow();
-            show.title = "Harbour Lights S1";
-            show.duration = TimeSpan.FromMinutes(45);
-            show.series = series;
-            show.season = 1;
-            show.summary = "The first season.";
-            Assert.True(show.Save());
+            // The movies come first, so the show's videos id differs from its details id.
+            SeedCatalogue();
+            int id = (int)Count("SELECT id FROM videos WHERE video_type_id = 2");
 
-            TelevisionShow loaded = new TelevisionShow(show.id);
+            TelevisionShow loaded = new TelevisionShow(id);
             Assert.Equal("Harbour Lights", loaded.series.title);
             Assert.Equal(1, loaded.season);
             loaded.season = 2;
             Assert.True(loaded.Save());
             Assert.Equal(1, Count("SELECT COUNT(*) FROM television_details WHERE season = 2"));
 
-            Assert.Equal(new[] { show.id }, TelevisionShow.findAll().Keys);
-            Assert.Equal(new[] { show.id }, TelevisionShow.findByCriteria("season = ?season", new MySqlParameter("?season", 2)).Keys);
-            Assert.Equal(2, TelevisionShow.findAll()[show.id].season);
+            Assert.Equal(new[] { id }, TelevisionShow.findAll().Keys);
+            Assert.Equal(new[] { id }, TelevisionShow.findByCriteria("season = ?season", new MySqlParameter("?season", 2)).Keys);
+            Assert.Equal(2, TelevisionShow.findAll()[id].season);
         }
 
         [Fact]
