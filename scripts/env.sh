@@ -33,7 +33,11 @@ done
 
 if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
-  [ -e /tmp/.X11-unix/X99 ] || { Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 2; }
+  if ! python3 -c "import socket; socket.socket(socket.AF_UNIX).connect('/tmp/.X11-unix/X99')" 2>/dev/null; then
+    rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
+    Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    sleep 2
+  fi
 fi
 
 if ! python3 -c "import socket; socket.create_connection(('127.0.0.1', $IMDB_PORT), 1)" 2>/dev/null; then
