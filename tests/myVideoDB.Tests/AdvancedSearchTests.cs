@@ -6,11 +6,6 @@ namespace myVideoDB.Tests
 {
     public class AdvancedSearchTests : CatalogueTest
     {
-        private static string[] VisibleTitles(MainForm mainForm)
-        {
-            return mainForm.videoListPanel.Controls.Cast<VideoPreview>().Where(tile => tile.Visible).Select(tile => tile.video.title).ToArray();
-        }
-
         private static AdvancedSearch OpenAdvancedSearch(MainForm mainForm)
         {
             ((ToolStripButton)mainForm.toolStrip1.Items["advancedSearchButton"]).PerformClick();
@@ -40,7 +35,7 @@ namespace myVideoDB.Tests
             Find<Button>(search, "searchButton").PerformClick();
 
             Assert.Equal(new[] { "Zebra Crossing" }, VisibleTitles(mainForm));
-            Assert.Equal("1 of 3", Find<StatusStrip>(mainForm, "statusStrip1").Items["videoCountLabel"].Text);
+            Assert.Equal("1 of 3", CountText(mainForm));
             Assert.Equal("", mainForm.quickSearchTextBox.Text);
             Assert.True(mainForm.toolStrip1.Enabled);
         }

@@ -132,6 +132,21 @@ namespace myVideoDB.Tests
             return mainForm;
         }
 
+        protected static VideoPreview[] Tiles(MainForm mainForm)
+        {
+            return mainForm.videoListPanel.Controls.Cast<VideoPreview>().ToArray();
+        }
+
+        protected static string[] VisibleTitles(MainForm mainForm)
+        {
+            return Tiles(mainForm).Where(tile => tile.Visible).Select(tile => tile.video.title).ToArray();
+        }
+
+        protected static string CountText(MainForm mainForm)
+        {
+            return Find<StatusStrip>(mainForm, "statusStrip1").Items["videoCountLabel"].Text;
+        }
+
         protected static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();

@@ -7,21 +7,6 @@ namespace myVideoDB.Tests
 {
     public class MainFormTests : CatalogueTest
     {
-        private static VideoPreview[] Tiles(MainForm mainForm)
-        {
-            return mainForm.videoListPanel.Controls.Cast<VideoPreview>().ToArray();
-        }
-
-        private static string[] VisibleTitles(MainForm mainForm)
-        {
-            return Tiles(mainForm).Where(tile => tile.Visible).Select(tile => tile.video.title).ToArray();
-        }
-
-        private static string CountText(MainForm mainForm)
-        {
-            return Find<StatusStrip>(mainForm, "statusStrip1").Items["videoCountLabel"].Text;
-        }
-
         private static ToolStripItem Tool(MainForm mainForm, string name)
         {
             return mainForm.toolStrip1.Items[name];
