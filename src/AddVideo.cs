@@ -275,11 +275,12 @@ namespace myVideoDB
 			panel1.Enabled = false;
 			panel2.Enabled = false;
 			panel3.Enabled = false;
-			Thread thread = new Thread( new ThreadStart( parseImdb ) );
+			Thread thread = new Thread( new ParameterizedThreadStart( parseImdb ) );
 			threads.Add( thread );
 			// Background threads do not keep the process alive after the last form closes.
 			thread.IsBackground = true;
-			thread.Start();
+			// The number is read here, on the UI thread, and handed to the parse thread.
+			thread.Start( imdbNumber.Text );
 		}
 
 		private void enablePanel()
@@ -297,13 +298,13 @@ namespace myVideoDB
 			}
 		}
 
-		private void parseImdb()
+		private void parseImdb(object number)
 		{
 			try
 			{
 				// The IMDb number is used exactly as typed, with no validation, as the digits
 				// after "tt" in the page address.
-				IMDbParser parser = new IMDbParser( "http://us.imdb.com/title/tt" + imdbNumber.Text + "/" );
+				IMDbParser parser = new IMDbParser( "http://us.imdb.com/title/tt" + number + "/" );
 				IMDbParseResult parseResult = parser.performParse();
 				populateFromImdb(parseResult);
 			}
@@ -329,10 +330,12 @@ namespace myVideoDB
 			{
 				// clear all the fields
 				string temporaryIMDbNumber = imdbNumber.Text;
-				// clearFields also empties the IMDb number and sets video to null. The number is
-				// therefore saved before the clear and restored afterwards. A later save then
-				// creates a new Movie rather than updating the loaded one.
+				Video temporaryVideo = video;
+				// clearFields also empties the IMDb number and sets video to null. Both are
+				// therefore saved before the clear and restored afterwards, so a later save
+				// updates the loaded record rather than creating a new Movie.
 				clearFields();
+				video = temporaryVideo;
 
 				// figure hours minutes
 				int runtime = Convert.ToInt32( parseResult.runtime );
@@ -445,6 +448,26 @@ namespace myVideoDB
 					if ( ((Movie)video).mpaa_rating.rating == button.Text )
 					{
 						button.Checked = true;
+					}
+				}
+
+				// The series and trailer are found by their display text, as the genres are. Without
+				// one, the "none" entry stays chosen.
+				if ( ((Movie)video).series != null )
+				{
+					int index = seriesList.FindStringExact( ((Movie)video).series.ToString() );
+					if ( index >= 0 )
+					{
+						seriesList.SelectedIndex = index;
+					}
+				}
+
+				if ( ((Movie)video).trailer != null )
+				{
+					int index = trailerList.FindStringExact( ((Movie)video).trailer.ToString() );
+					if ( index >= 0 )
+					{
+						trailerList.SelectedIndex = index;
 					}
 				}
 			}

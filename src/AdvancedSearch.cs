@@ -128,6 +128,7 @@ namespace myVideoDB
 		void filterButton_Click(object sender, EventArgs e)
 		{
 			int numberOfVideos = 0;
+			int lowerBound, upperBound;
 			
 			// Holds the shared panel lock so no other filtering changes visibility or counts
 			// mid-pass.
@@ -223,19 +224,17 @@ namespace myVideoDB
 						}
 					}
 					
-					// The range applies only when both boxes are filled; one filled box alone
-					// filters nothing.
-					if ( ! hide && durationMinutesLowerTextBox.Text.Length > 0 && 
-					    durationMinutesUpperTextBox.Text.Length > 0)
+					// The range applies only when both boxes hold whole numbers; one filled box
+					// alone, or text that is no number, filters nothing.
+					if ( ! hide && Int32.TryParse(durationMinutesLowerTextBox.Text, out lowerBound) && 
+					    Int32.TryParse(durationMinutesUpperTextBox.Text, out upperBound))
 					{
 						bool containsWithinDurationRange = false;
 						
 						// Both bounds are exclusive: with 90 and 120, a 90-minute or 120-minute
-						// title is hidden. Convert.ToInt32 throws on non-numeric text.
-						if (preview.video.duration.TotalMinutes < 
-						    Convert.ToInt32(durationMinutesUpperTextBox.Text) && 
-						    preview.video.duration.TotalMinutes > 
-						    Convert.ToInt32(durationMinutesLowerTextBox.Text))
+						// title is hidden.
+						if (preview.video.duration.TotalMinutes < upperBound && 
+						    preview.video.duration.TotalMinutes > lowerBound)
 						{
 							containsWithinDurationRange = true;
 						}
@@ -249,15 +248,13 @@ namespace myVideoDB
 					// Checking Enabled skips the year test for non-movie types, where the boxes
 					// are disabled and the Movie cast would not hold.
 					if ( ! hide && yearLowerTextBox.Enabled && 
-					    yearLowerTextBox.Text.Length > 0 && yearUpperTextBox.Text.Length > 0)
+					    Int32.TryParse(yearLowerTextBox.Text, out lowerBound) && Int32.TryParse(yearUpperTextBox.Text, out upperBound))
 					{
 						bool containsWithinYearRange = false;
 						
 						// Year bounds are exclusive as well: 1990 to 2000 keeps 1991 through 1999.
-						if (((Movie) preview.video).year < 
-						    Convert.ToInt32(yearUpperTextBox.Text) && 
-						    ((Movie) preview.video).year > 
-						    Convert.ToInt32(yearLowerTextBox.Text))
+						if (((Movie) preview.video).year < upperBound && 
+						    ((Movie) preview.video).year > lowerBound)
 						{
 							containsWithinYearRange = true;
 						}

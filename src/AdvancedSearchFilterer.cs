@@ -16,6 +16,7 @@ namespace myVideoDB {
 
 		public void Filter() {
 			int videoCount = 0;
+			int lowerBound, upperBound;
 
 			// Takes the tool strip lock before the list lock, the same order the populator uses.
 			lock (MainForm.controlToolStripLock) {
@@ -92,13 +93,14 @@ namespace myVideoDB {
 						}
 
 						// duration
-						if(!hide && advancedSearch.durationMinutesLowerTextBox.Text.Length > 0 && advancedSearch.durationMinutesUpperTextBox.Text.Length > 0) {
+						// Only bounds that are whole numbers apply; text that is no number filters nothing.
+						if(!hide && Int32.TryParse(advancedSearch.durationMinutesLowerTextBox.Text, out lowerBound) && Int32.TryParse(advancedSearch.durationMinutesUpperTextBox.Text, out upperBound)) {
 							bool foundDurationMinuntes = false;
 
 							// Both bounds are exclusive: with bounds 90 and 120, a 90-minute or
 							// 120-minute video is hidden.
-							if(vp.video.duration.TotalMinutes < Convert.ToInt32(advancedSearch.durationMinutesUpperTextBox.Text)
-								&& vp.video.duration.TotalMinutes > Convert.ToInt32(advancedSearch.durationMinutesLowerTextBox.Text)
+							if(vp.video.duration.TotalMinutes < upperBound
+								&& vp.video.duration.TotalMinutes > lowerBound
 							) {
 								foundDurationMinuntes = true;
 							}
@@ -109,11 +111,11 @@ namespace myVideoDB {
 						}
 
 						// year
-						if(!hide && advancedSearch.yearLowerTextBox.Enabled && advancedSearch.yearLowerTextBox.Text.Length > 0 && advancedSearch.yearUpperTextBox.Text.Length > 0) {
+						if(!hide && advancedSearch.yearLowerTextBox.Enabled && Int32.TryParse(advancedSearch.yearLowerTextBox.Text, out lowerBound) && Int32.TryParse(advancedSearch.yearUpperTextBox.Text, out upperBound)) {
 							bool foundYear = false;
 
-							if(((Movie)vp.video).year < Convert.ToInt32(advancedSearch.yearUpperTextBox.Text)
-								&& ((Movie)vp.video).year > Convert.ToInt32(advancedSearch.yearLowerTextBox.Text)
+							if(((Movie)vp.video).year < upperBound
+								&& ((Movie)vp.video).year > lowerBound
 							) {
 								foundYear = true;
 							}

@@ -30,15 +30,23 @@ namespace myVideoDB
                 MySqlCommand cmd = new MySqlCommand(sql, dbConn);
                 cmd.Parameters.Add("?id", id);
                 MySqlDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
+                // The reader is closed even when the logo is no image and decoding it throws,
+                // since an open reader blocks every later query on the shared connection.
+                try
                 {
-                    this.id = id;
-                    audio_format = reader["audio_format"].ToString();
-                    logo = ((byte[])reader["logo"]).Length == 0 ? null : Image.FromStream(new MemoryStream((byte[])reader["logo"]));
+                    if (reader.Read())
+                    {
+                        this.id = id;
+                        audio_format = reader["audio_format"].ToString();
+                        logo = ((byte[])reader["logo"]).Length == 0 ? null : Image.FromStream(new MemoryStream((byte[])reader["logo"]));
+                    }
+                    else
+                        loadFromIdFailed = true;
                 }
-                else
-                    loadFromIdFailed = true;
-                reader.Close();
+                finally
+                {
+                    reader.Close();
+                }
             }
         }
 

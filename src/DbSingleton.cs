@@ -57,6 +57,12 @@ namespace myVideoDB
 			{
 				string conn_string;
 
+				// A closed or broken connection is released before it is replaced.
+				if(dbConn != null)
+				{
+					dbConn.Dispose();
+				}
+
 				// Test if db connection properties where specified in the settings.
 				if(Properties.Settings.Default.dbHost.Length == 0 || Properties.Settings.Default.dbUser.Length == 0 || Properties.Settings.Default.dbName.Length == 0)
 				{

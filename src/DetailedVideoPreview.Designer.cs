@@ -17,6 +17,12 @@ namespace myVideoDB
             {
                 components.Dispose();
             }
+            // The format picture is loaded from its file for this preview alone; the cover and the
+            // logos belong to the video and stay.
+            if (disposing && (videoFormatPictureBox.Image != null))
+            {
+                videoFormatPictureBox.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 

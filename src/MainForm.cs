@@ -147,7 +147,10 @@ namespace myVideoDB {
 			if (InvokeRequired) {
 				Invoke(new setDetailedVideoPreviewHandler(setDetailedVideoPreview), new object[] { detailedVideoPreview });
 			} else {
-				detailedVideoPreviewPanel.Controls.Clear();
+				// The preview it replaces is disposed, which releases its format picture.
+				while (detailedVideoPreviewPanel.Controls.Count > 0) {
+					detailedVideoPreviewPanel.Controls[0].Dispose();
+				}
 				detailedVideoPreviewPanel.Controls.Add(detailedVideoPreview);
 			}
 		}

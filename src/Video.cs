@@ -68,48 +68,57 @@ namespace myVideoDB
 
 				dataReader = command.ExecuteReader();
 
-				// No row for the id leaves every field at its default and marks the instance so
-				// that Save refuses to write it.
-				if(dataReader.Read())
+				// The reader is closed even when the stored image is no image and decoding it
+				// throws, since an open reader blocks every later query on the shared connection.
+				try
 				{
-					this.id = id;
+					// No row for the id leaves every field at its default and marks the instance so
+					// that Save refuses to write it.
+					if(dataReader.Read())
+					{
+						this.id = id;
 
-					int video_type_id = Convert.ToInt32(dataReader["video_type_id"]);
-					// A zero-length image column becomes a null image; Save writes an empty byte
-					// array when image is null, so the two directions round-trip.
-					image = ((byte[])dataReader["image"]).Length == 0 ? null : Image.FromStream(new System.IO.MemoryStream((byte[])dataReader["image"]));
-					// The column value goes through ToString and TimeSpan.Parse, so it must be
-					// text like "01:45:30", which is what duration.ToString writes in Save. A
-					// database NULL arrives as DBNull, not null, so these null tests do not catch
-					// it.
-					duration = (dataReader["duration"] == null ? new TimeSpan(0) : TimeSpan.Parse(dataReader["duration"].ToString()));
-					horizontal_resolution = (dataReader["horizontal_resolution"] == null ? 0 : Convert.ToInt32(dataReader["horizontal_resolution"]));
-					vertical_resolution = (dataReader["vertical_resolution"] == null ? 0 : Convert.ToInt32(dataReader["vertical_resolution"]));
-					title = dataReader["title"].ToString();
-					original_title = dataReader["original_title"].ToString();
-					director = dataReader["director"].ToString();
-					cast = dataReader["cast"].ToString();
-					crew = dataReader["crew"].ToString();
+						int video_type_id = Convert.ToInt32(dataReader["video_type_id"]);
+						// A zero-length image column becomes a null image; Save writes an empty byte
+						// array when image is null, so the two directions round-trip.
+						image = ((byte[])dataReader["image"]).Length == 0 ? null : Image.FromStream(new System.IO.MemoryStream((byte[])dataReader["image"]));
+						// The column value goes through ToString and TimeSpan.Parse, so it must be
+						// text like "01:45:30", which is what duration.ToString writes in Save. A
+						// database NULL arrives as DBNull, not null, so these null tests do not catch
+						// it.
+						duration = (dataReader["duration"] == null ? new TimeSpan(0) : TimeSpan.Parse(dataReader["duration"].ToString()));
+						horizontal_resolution = (dataReader["horizontal_resolution"] == null ? 0 : Convert.ToInt32(dataReader["horizontal_resolution"]));
+						vertical_resolution = (dataReader["vertical_resolution"] == null ? 0 : Convert.ToInt32(dataReader["vertical_resolution"]));
+						title = dataReader["title"].ToString();
+						original_title = dataReader["original_title"].ToString();
+						director = dataReader["director"].ToString();
+						cast = dataReader["cast"].ToString();
+						crew = dataReader["crew"].ToString();
 
-					// The reader must be closed before the related lookups below, since they run
-					// their own commands on the same connection.
-					dataReader.Close();
+						// The reader must be closed before the related lookups below, since they run
+						// their own commands on the same connection.
+						dataReader.Close();
 
-					// Related objects are loaded only after the reader is closed.
-					video_type = new VideoType(video_type_id);
+						// Related objects are loaded only after the reader is closed.
+						video_type = new VideoType(video_type_id);
 
-					// Each join-table lookup returns its rows keyed by id, matching the
-					// dictionaries that Save passes to RelationshipHelper.
-					audio_formats = AudioFormat.findByCriteria("INNER JOIN audio_formats_videos ON id = audio_format_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
-					file_paths = FilePath.findByCriteria("video_id = ?video_id", new MySqlParameter("?video_id", this.id));
-					genres = Genre.findByCriteria("INNER JOIN genres_videos ON id = genre_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
-					languages = Language.findByCriteria("INNER JOIN languages_videos ON id = language_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
-					subtitles = Subtitle.findByCriteria("INNER JOIN subtitles_videos ON id = subtitle_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+						// Each join-table lookup returns its rows keyed by id, matching the
+						// dictionaries that Save passes to RelationshipHelper.
+						audio_formats = AudioFormat.findByCriteria("INNER JOIN audio_formats_videos ON id = audio_format_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+						file_paths = FilePath.findByCriteria("video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+						genres = Genre.findByCriteria("INNER JOIN genres_videos ON id = genre_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+						languages = Language.findByCriteria("INNER JOIN languages_videos ON id = language_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+						subtitles = Subtitle.findByCriteria("INNER JOIN subtitles_videos ON id = subtitle_id", "video_id = ?video_id", new MySqlParameter("?video_id", this.id));
+					}
+					else
+					{
+						loadFromIdFailed = true;
+
+						dataReader.Close();
+					}
 				}
-				else
+				finally
 				{
-					loadFromIdFailed = true;
-
 					dataReader.Close();
 				}
 			}
@@ -151,10 +160,9 @@ namespace myVideoDB
 						}
 
 						command.Parameters.Add("?video_type_id", video_type.id);
-						// GetBuffer returns the whole internal buffer, which can be longer than
-						// the bytes written. With no image it is empty, which the constructor
-						// reads back as no image.
-						command.Parameters.Add("?image", memoryStream.GetBuffer());
+						// ToArray returns just the bytes written. With no image it is empty, which
+						// the constructor reads back as no image.
+						command.Parameters.Add("?image", memoryStream.ToArray());
 						command.Parameters.Add("?duration", duration.ToString());
 						command.Parameters.Add("?horizontal_resolution", horizontal_resolution);
 						command.Parameters.Add("?vertical_resolution", vertical_resolution);
@@ -207,7 +215,7 @@ namespace myVideoDB
 						}
 
 						command.Parameters.Add("?video_type_id", video_type.id);
-						command.Parameters.Add("?image", memoryStream.GetBuffer());
+						command.Parameters.Add("?image", memoryStream.ToArray());
 						command.Parameters.Add("?duration", duration.ToString());
 						command.Parameters.Add("?horizontal_resolution", horizontal_resolution);
 						command.Parameters.Add("?vertical_resolution", vertical_resolution);

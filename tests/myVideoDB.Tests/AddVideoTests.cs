@@ -87,6 +87,8 @@ namespace myVideoDB.Tests
         [Fact]
         public void ClearEmptiesTheFieldsAndDeleteRemovesAListedFile()
         {
+            // "Harbour Lights" would sort before "none" in a sorted series list.
+            Execute("INSERT INTO series (title, description) VALUES ('Harbour Lights', '')");
             AddVideo form = new AddVideo();
             form.Show();
             SetText(form, "titleTextBox", "Anything");
@@ -105,13 +107,23 @@ namespace myVideoDB.Tests
             Assert.Equal("hh", Text(form, "hoursTextBox"));
             Assert.Empty(Ticked(form, "genresCheckList"));
             Assert.Equal("Unrated", Rating(form));
+            Assert.Equal("none", Text(form, "seriesList"));
             Assert.Empty(files.Items);
         }
 
         [Fact]
         public void EditingAStoredMovieShowsItsValuesAndSavesTheSameRows()
         {
+            Execute("INSERT INTO series (title, description) VALUES ('Harbour Lights', ''), ('Night Shift', '')");
+            Video teaser = new Video();
+            teaser.video_type = new VideoType(VideoType.TYPE_TRAILER);
+            teaser.title = "Teaser";
+            teaser.duration = System.TimeSpan.FromMinutes(2);
+            Assert.True(teaser.Save());
             Movie movie = SeedMovie("Zebra Crossing", "Ann Lee", "Bob Stone", 95, 1990, "Stripes", 3, 640, new[] { 3, 2 }, 2, 1);
+            movie.series = Series.findByCriteria("title = 'Night Shift'").Values.Single();
+            movie.trailer = teaser;
+            Assert.True(movie.Save());
             foreach (string path in new[] { "/keep.mkv", "/drop.mkv" })
             {
                 FilePath filePath = new FilePath();
@@ -137,16 +149,29 @@ namespace myVideoDB.Tests
             Assert.Equal(new[] { "English" }, Ticked(form, "languagesCheckList"));
             Assert.Equal(new[] { "DTS" }, Ticked(form, "audioFormatsCheckList"));
             Assert.Equal(new object[] { "/keep.mkv", "/drop.mkv" }, Find<ListBox>(form, "filesListBox").Items.Cast<object>());
+            Assert.Equal("Night Shift", Text(form, "seriesList"));
+            Assert.Equal("Teaser", Text(form, "trailerList"));
 
             SetText(form, "titleTextBox", "Zebra Crossing Redux");
             Find<ListBox>(form, "filesListBox").Items.Remove("/drop.mkv");
             Find<Button>(form, "saveButton").PerformClick();
 
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM videos"));
+            MySqlParameter id = new MySqlParameter("?id", movie.id);
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM videos"));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM movie_details"));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM videos WHERE title = 'Zebra Crossing Redux' AND id = ?id", new MySqlParameter("?id", movie.id)));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM videos WHERE title = 'Zebra Crossing Redux' AND id = ?id", id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM movie_details INNER JOIN series ON series.id = series_id WHERE title = 'Night Shift' AND trailer_id = ?trailer",
+                                  new MySqlParameter("?trailer", teaser.id)));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM file_paths"));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM file_paths WHERE file_path = '/keep.mkv'"));
+
+            // Filled from IMDb, the same record is updated.
+            form.imdbNumber.Text = "0000101";
+            PressKey(form.imdbNumber, Keys.Return);
+            PumpUntil(() => Text(form, "titleTextBox") == "The Lighthouse Keeper's Daughter" && Find<Panel>(form, "panel1").Enabled);
+            Find<Button>(form, "saveButton").PerformClick();
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM videos"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM videos WHERE title = 'The Lighthouse Keeper''s Daughter' AND id = ?id", id));
         }
 
         [Fact]

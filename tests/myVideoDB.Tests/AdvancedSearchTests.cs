@@ -75,6 +75,20 @@ namespace myVideoDB.Tests
             search.yearUpperTextBox.Text = "2001";
             searchButton.PerformClick();
             Assert.Equal(new[] { "Apple Harvest", "Midnight Train" }, VisibleTitles(mainForm));
+
+            // A bound that is no number filters nothing, in the form and in the filterer alike.
+            search.durationMinutesLowerTextBox.Text = "abc";
+            search.durationMinutesUpperTextBox.Text = "121";
+            search.yearLowerTextBox.Text = "19x0";
+            searchButton.PerformClick();
+            Assert.Equal(3, VisibleTitles(mainForm).Length);
+            Assert.Equal("3 of 3", CountText(mainForm));
+            Assert.True(mainForm.toolStrip1.Enabled);
+            search.genresCheckList.SetItemChecked(0, false);
+            search.genresCheckList.SetItemChecked(search.genresCheckList.FindStringExact("Action"), true);
+            new AdvancedSearchFilterer(mainForm, search).Filter();
+            Assert.Equal(new[] { "Midnight Train" }, VisibleTitles(mainForm));
+            Assert.True(mainForm.toolStrip1.Enabled);
         }
 
         [Fact]

@@ -146,6 +146,18 @@ namespace myVideoDB.Tests
         }
 
         [Fact]
+        public void ALogoOrCoverThatIsNoImageFailsItsLoadAndLeavesTheConnectionUsable()
+        {
+            Execute("INSERT INTO audio_formats (id, audio_format, logo) VALUES (4, 'Broken', 'no image')");
+            Execute("INSERT INTO videos (id, video_type_id, image, duration, title) VALUES (9, 3, 'no image', '00:01:00', 'Broken')");
+
+            Assert.ThrowsAny<Exception>(() => new AudioFormat(4));
+            Assert.Equal("DTS", new AudioFormat(2).audio_format);
+            Assert.ThrowsAny<Exception>(() => new Video(9));
+            Assert.Equal("DTS", new AudioFormat(2).audio_format);
+        }
+
+        [Fact]
         public void LookupClassesRefuseToSaveAnUnknownIdOrAMissingValue()
         {
             Assert.False(new Genre(4242).Save());
