@@ -32,7 +32,7 @@ namespace myVideoDB
 		private System.Windows.Forms.TextBox verticalResolutionTextbox;
 		private System.Windows.Forms.Label resolutionLabel2;
 		private System.Windows.Forms.Label resolutionLabel;
-		private System.Windows.Forms.TextBox horizontalResoultionTextbox;
+		private System.Windows.Forms.TextBox horizontalResolutionTextbox;
 		private System.Windows.Forms.Label durationLabel3;
 		private System.Windows.Forms.Label durationLabel2;
 		private System.Windows.Forms.TextBox minutesTextBox;
@@ -387,7 +387,7 @@ namespace myVideoDB
 			hoursTextBox.Text = video.duration.Hours.ToString();
 			minutesTextBox.Text = video.duration.Minutes.ToString();
 			secondsTextBox.Text = video.duration.Seconds.ToString();
-			horizontalResoultionTextbox.Text = video.horizontal_resolution.ToString();
+			horizontalResolutionTextbox.Text = video.horizontal_resolution.ToString();
 			verticalResolutionTextbox.Text = video.vertical_resolution.ToString();
 			directorTextBox.Text = video.director;
 			coverBox.Image = video.image;
@@ -505,7 +505,7 @@ namespace myVideoDB
 			hoursTextBox.Text = "hh";
 			minutesTextBox.Text = "mm";
 			secondsTextBox.Text = "ss";
-			horizontalResoultionTextbox.Text = "Width";
+			horizontalResolutionTextbox.Text = "Width";
 			verticalResolutionTextbox.Text = "Height";
 			coverBox.Image = null;
 			filenameTextBox.Text = null;
@@ -599,9 +599,9 @@ namespace myVideoDB
 						movie.duration = new TimeSpan(0);
 					}
 
-					if ( horizontalResoultionTextbox.Text != "Width" )
+					if ( horizontalResolutionTextbox.Text != "Width" )
 					{
-						movie.horizontal_resolution = Int32.Parse(horizontalResoultionTextbox.Text);
+						movie.horizontal_resolution = Int32.Parse(horizontalResolutionTextbox.Text);
 					}
 					else
 					{
@@ -860,7 +860,7 @@ namespace myVideoDB
 			this.verticalResolutionTextbox = new System.Windows.Forms.TextBox();
 			this.resolutionLabel2 = new System.Windows.Forms.Label();
 			this.resolutionLabel = new System.Windows.Forms.Label();
-			this.horizontalResoultionTextbox = new System.Windows.Forms.TextBox();
+			this.horizontalResolutionTextbox = new System.Windows.Forms.TextBox();
 			this.durationLabel3 = new System.Windows.Forms.Label();
 			this.durationLabel2 = new System.Windows.Forms.Label();
 			this.minutesTextBox = new System.Windows.Forms.TextBox();
@@ -1095,7 +1095,7 @@ namespace myVideoDB
 			this.panel2.Controls.Add(this.verticalResolutionTextbox);
 			this.panel2.Controls.Add(this.resolutionLabel2);
 			this.panel2.Controls.Add(this.resolutionLabel);
-			this.panel2.Controls.Add(this.horizontalResoultionTextbox);
+			this.panel2.Controls.Add(this.horizontalResolutionTextbox);
 			this.panel2.Controls.Add(this.durationLabel3);
 			this.panel2.Controls.Add(this.durationLabel2);
 			this.panel2.Controls.Add(this.minutesTextBox);
@@ -1237,13 +1237,13 @@ namespace myVideoDB
 			this.resolutionLabel.TabIndex = 0;
 			this.resolutionLabel.Text = "Resolution:";
 			// 
-			// horizontalResoultionTextbox
+			// horizontalResolutionTextbox
 			// 
-			this.horizontalResoultionTextbox.Location = new System.Drawing.Point(75, 95);
-			this.horizontalResoultionTextbox.Name = "horizontalResoultionTextbox";
-			this.horizontalResoultionTextbox.Size = new System.Drawing.Size(43, 20);
-			this.horizontalResoultionTextbox.TabIndex = 12;
-			this.horizontalResoultionTextbox.Text = "Width";
+			this.horizontalResolutionTextbox.Location = new System.Drawing.Point(75, 95);
+			this.horizontalResolutionTextbox.Name = "horizontalResolutionTextbox";
+			this.horizontalResolutionTextbox.Size = new System.Drawing.Size(43, 20);
+			this.horizontalResolutionTextbox.TabIndex = 12;
+			this.horizontalResolutionTextbox.Text = "Width";
 			// 
 			// durationLabel3
 			// 

@@ -47,7 +47,7 @@ namespace myVideoDB {
 							}
 						}
 
-						// mppa rating
+						// mpaa rating
 						if(!hide && advancedSearch.mpaaRatingsCheckedList.Enabled && !advancedSearch.mpaaRatingsCheckedList.CheckedIndices.Contains(0)) {
 							bool foundMpaaRating = false;
 
@@ -95,17 +95,17 @@ namespace myVideoDB {
 						// duration
 						// Only bounds that are whole numbers apply; text that is no number filters nothing.
 						if(!hide && Int32.TryParse(advancedSearch.durationMinutesLowerTextBox.Text, out lowerBound) && Int32.TryParse(advancedSearch.durationMinutesUpperTextBox.Text, out upperBound)) {
-							bool foundDurationMinuntes = false;
+							bool foundDurationMinutes = false;
 
 							// Both bounds are exclusive: with bounds 90 and 120, a 90-minute or
 							// 120-minute video is hidden.
 							if(vp.video.duration.TotalMinutes < upperBound
 								&& vp.video.duration.TotalMinutes > lowerBound
 							) {
-								foundDurationMinuntes = true;
+								foundDurationMinutes = true;
 							}
 
-							if(!foundDurationMinuntes) {
+							if(!foundDurationMinutes) {
 								hide = true;
 							}
 						}

@@ -51,7 +51,7 @@ namespace myVideoDB.Tests
             SetText(form, "hoursTextBox", "1");
             SetText(form, "minutesTextBox", "42");
             SetText(form, "secondsTextBox", "30");
-            SetText(form, "horizontalResoultionTextbox", "720");
+            SetText(form, "horizontalResolutionTextbox", "720");
             SetText(form, "verticalResolutionTextbox", "576");
             SetText(form, "directorTextBox", "Ines Roy");
             SetText(form, "castTextBox", "Jo Park");
@@ -139,7 +139,7 @@ namespace myVideoDB.Tests
             Assert.Equal("Zebra Crossing", Text(form, "titleTextBox"));
             Assert.Equal("1", Text(form, "hoursTextBox"));
             Assert.Equal("35", Text(form, "minutesTextBox"));
-            Assert.Equal("640", Text(form, "horizontalResoultionTextbox"));
+            Assert.Equal("640", Text(form, "horizontalResolutionTextbox"));
             Assert.Equal("Ann Lee", Text(form, "directorTextBox"));
             Assert.Equal("1095", form.imdbNumber.Text);
             Assert.Equal("1990", Text(form, "yearTextBox"));
