@@ -134,7 +134,7 @@ namespace myVideoDB
 			// mid-pass.
 			lock (MainForm.videoListPanelLock)
 	    	{
-				caller.toolStrip1.Enabled = false;
+				caller.controlToolStrip.Enabled = false;
 				// Clears the quick search so its filter does not stack with this one.
 				caller.quickSearchTextBox.Text = null;
 				
@@ -282,7 +282,7 @@ namespace myVideoDB
 				
 				caller.videoListPanel.ResumeLayout(true);
 				
-				caller.toolStrip1.Enabled = true;
+				caller.controlToolStrip.Enabled = true;
 	    	}
 		}
 	}

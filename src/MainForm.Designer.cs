@@ -28,32 +28,32 @@ namespace myVideoDB
         /// </summary>
         private void InitializeComponent()
         {
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.controlToolStrip = new System.Windows.Forms.ToolStrip();
             this.videoTypeComboBox = new System.Windows.Forms.ToolStripComboBox();
             this.quickSearchTextBox = new System.Windows.Forms.ToolStripTextBox();
             this.advancedSearchButton = new System.Windows.Forms.ToolStripButton();
             this.addVideoButton = new System.Windows.Forms.ToolStripButton();
             this.settingsButton = new System.Windows.Forms.ToolStripButton();
-            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.videoCountLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.videoListPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.detailedVideoPreviewPanel = new System.Windows.Forms.Panel();
-            this.toolStrip1.SuspendLayout();
-            this.statusStrip1.SuspendLayout();
+            this.controlToolStrip.SuspendLayout();
+            this.statusStrip.SuspendLayout();
             this.SuspendLayout();
             // 
-            // toolStrip1
+            // controlToolStrip
             // 
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.controlToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.videoTypeComboBox,
             this.quickSearchTextBox,
             this.advancedSearchButton,
             this.addVideoButton,
             this.settingsButton});
-            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(984, 25);
-            this.toolStrip1.TabIndex = 0;
+            this.controlToolStrip.Location = new System.Drawing.Point(0, 0);
+            this.controlToolStrip.Name = "controlToolStrip";
+            this.controlToolStrip.Size = new System.Drawing.Size(984, 25);
+            this.controlToolStrip.TabIndex = 0;
             // 
             // videoTypeComboBox
             // 
@@ -90,14 +90,14 @@ namespace myVideoDB
             this.settingsButton.Text = "Settings";
             this.settingsButton.Click += new System.EventHandler(this.settingsButton_Click);
             // 
-            // statusStrip1
+            // statusStrip
             // 
-            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.videoCountLabel});
-            this.statusStrip1.Location = new System.Drawing.Point(0, 640);
-            this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(984, 22);
-            this.statusStrip1.TabIndex = 3;
+            this.statusStrip.Location = new System.Drawing.Point(0, 640);
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Size = new System.Drawing.Size(984, 22);
+            this.statusStrip.TabIndex = 3;
             // 
             // videoCountLabel
             // 
@@ -130,14 +130,14 @@ namespace myVideoDB
             this.ClientSize = new System.Drawing.Size(984, 662);
             this.Controls.Add(this.videoListPanel);
             this.Controls.Add(this.detailedVideoPreviewPanel);
-            this.Controls.Add(this.statusStrip1);
-            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.controlToolStrip);
             this.Name = "MainForm";
             this.Text = "myVideoDB";
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
-            this.statusStrip1.ResumeLayout(false);
-            this.statusStrip1.PerformLayout();
+            this.controlToolStrip.ResumeLayout(false);
+            this.controlToolStrip.PerformLayout();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -145,13 +145,13 @@ namespace myVideoDB
 
         #endregion
 
-        public System.Windows.Forms.ToolStrip toolStrip1;
+        public System.Windows.Forms.ToolStrip controlToolStrip;
         private System.Windows.Forms.ToolStripComboBox videoTypeComboBox;
         public System.Windows.Forms.ToolStripTextBox quickSearchTextBox;
         private System.Windows.Forms.ToolStripButton advancedSearchButton;
         private System.Windows.Forms.ToolStripButton addVideoButton;
         private System.Windows.Forms.ToolStripButton settingsButton;
-        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel videoCountLabel;
         public System.Windows.Forms.FlowLayoutPanel videoListPanel;
         public System.Windows.Forms.Panel detailedVideoPreviewPanel;

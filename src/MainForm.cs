@@ -9,7 +9,6 @@ namespace myVideoDB {
 	/// <summary>
 	/// Delegate signatures for the MainForm setters that the helpers call to change controls.
 	/// </summary>
-	public delegate void setControlToolStripEnabledHandler(bool isEnabled);
 	public delegate void setQuickSearchTextHandler(string searchString);
 	public delegate void setDetailedVideoPreviewHandler(DetailedVideoPreview detailedVideoPreview);
 	public delegate void setVideoPreviewVisibleHandler(VideoPreview videoPreview, bool isVisible);
@@ -131,7 +130,7 @@ namespace myVideoDB {
 			if (InvokeRequired) {
 				Invoke(new setControlToolStripEnabledHandler(setControlToolStripEnabled), new object[] { isEnabled });
 			} else {
-				toolStrip1.Enabled = isEnabled;
+				controlToolStrip.Enabled = isEnabled;
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace myVideoDB.Tests
         public void AddingAMovieStoresItAndTheListShowsItWhenTheFormCloses()
         {
             MainForm mainForm = OpenMainForm();
-            ((ToolStripButton)mainForm.toolStrip1.Items["addVideoButton"]).PerformClick();
+            ((ToolStripButton)mainForm.controlToolStrip.Items["addVideoButton"]).PerformClick();
             AddVideo form = OpenForm<AddVideo>();
             Assert.Equal("Movie", Text(form, "videoTypeList"));
             Assert.Equal("Unrated", Rating(form));
@@ -80,7 +80,7 @@ namespace myVideoDB.Tests
             Assert.Equal(1, Count("SELECT COUNT(*) FROM file_paths INNER JOIN videos ON videos.id = video_id WHERE file_path = '/films/paper.mkv'"));
 
             form.Close();
-            PumpUntil(() => mainForm.videoListPanel.Controls.Count == 1 && mainForm.toolStrip1.Enabled);
+            PumpUntil(() => mainForm.videoListPanel.Controls.Count == 1 && mainForm.controlToolStrip.Enabled);
             Assert.Equal("Paper Moons", ((VideoPreview)mainForm.videoListPanel.Controls[0]).video.title);
         }
 

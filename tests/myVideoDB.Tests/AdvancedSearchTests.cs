@@ -8,7 +8,7 @@ namespace myVideoDB.Tests
     {
         private static AdvancedSearch OpenAdvancedSearch(MainForm mainForm)
         {
-            ((ToolStripButton)mainForm.toolStrip1.Items["advancedSearchButton"]).PerformClick();
+            ((ToolStripButton)mainForm.controlToolStrip.Items["advancedSearchButton"]).PerformClick();
             return OpenForm<AdvancedSearch>();
         }
 
@@ -37,7 +37,7 @@ namespace myVideoDB.Tests
             Assert.Equal(new[] { "Zebra Crossing" }, VisibleTitles(mainForm));
             Assert.Equal("1 of 3", CountText(mainForm));
             Assert.Equal("", mainForm.quickSearchTextBox.Text);
-            Assert.True(mainForm.toolStrip1.Enabled);
+            Assert.True(mainForm.controlToolStrip.Enabled);
         }
 
         [Fact]
@@ -83,12 +83,12 @@ namespace myVideoDB.Tests
             searchButton.PerformClick();
             Assert.Equal(3, VisibleTitles(mainForm).Length);
             Assert.Equal("3 of 3", CountText(mainForm));
-            Assert.True(mainForm.toolStrip1.Enabled);
+            Assert.True(mainForm.controlToolStrip.Enabled);
             search.genresCheckList.SetItemChecked(0, false);
             search.genresCheckList.SetItemChecked(search.genresCheckList.FindStringExact("Action"), true);
             new AdvancedSearchFilterer(mainForm, search).Filter();
             Assert.Equal(new[] { "Midnight Train" }, VisibleTitles(mainForm));
-            Assert.True(mainForm.toolStrip1.Enabled);
+            Assert.True(mainForm.controlToolStrip.Enabled);
         }
 
         [Fact]
@@ -117,8 +117,8 @@ namespace myVideoDB.Tests
         {
             SeedCatalogue();
             MainForm mainForm = OpenMainForm();
-            ((ToolStripComboBox)mainForm.toolStrip1.Items["videoTypeComboBox"]).SelectedIndex = 1;
-            PumpUntil(() => VisibleTitles(mainForm).SequenceEqual(new[] { "Harbour Lights S1" }) && mainForm.toolStrip1.Enabled);
+            ((ToolStripComboBox)mainForm.controlToolStrip.Items["videoTypeComboBox"]).SelectedIndex = 1;
+            PumpUntil(() => VisibleTitles(mainForm).SequenceEqual(new[] { "Harbour Lights S1" }) && mainForm.controlToolStrip.Enabled);
 
             AdvancedSearch search = OpenAdvancedSearch(mainForm);
 

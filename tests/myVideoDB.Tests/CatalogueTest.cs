@@ -144,7 +144,7 @@ namespace myVideoDB.Tests
 
         protected static string CountText(MainForm mainForm)
         {
-            return Find<StatusStrip>(mainForm, "statusStrip1").Items["videoCountLabel"].Text;
+            return Find<StatusStrip>(mainForm, "statusStrip").Items["videoCountLabel"].Text;
         }
 
         protected static T Find<T>(Control parent, string name) where T : Control

@@ -9,7 +9,7 @@ namespace myVideoDB.Tests
     {
         private static ToolStripItem Tool(MainForm mainForm, string name)
         {
-            return mainForm.toolStrip1.Items[name];
+            return mainForm.controlToolStrip.Items[name];
         }
 
         [Fact]
@@ -24,9 +24,9 @@ namespace myVideoDB.Tests
             Assert.Equal(new[] { "Apple Harvest", "Midnight Train", "Zebra Crossing" }, Tiles(mainForm).Select(tile => tile.video.title));
             Assert.All(Tiles(mainForm), tile => Assert.IsType<Movie>(tile.video));
             Assert.Equal("3 of 3", CountText(mainForm));
-            Assert.True(mainForm.toolStrip1.Enabled);
+            Assert.True(mainForm.controlToolStrip.Enabled);
             Assert.Equal(new[] { "videoTypeComboBox", "quickSearchTextBox", "advancedSearchButton", "addVideoButton", "settingsButton" },
-                         mainForm.toolStrip1.Items.Cast<ToolStripItem>().Select(item => item.Name));
+                         mainForm.controlToolStrip.Items.Cast<ToolStripItem>().Select(item => item.Name));
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace myVideoDB.Tests
 
             ((ToolStripComboBox)Tool(mainForm, "videoTypeComboBox")).SelectedIndex = 1;
 
-            PumpUntil(() => Tiles(mainForm).Length == 1 && mainForm.toolStrip1.Enabled);
+            PumpUntil(() => Tiles(mainForm).Length == 1 && mainForm.controlToolStrip.Enabled);
             Assert.Equal("Harbour Lights S1", Tiles(mainForm)[0].video.title);
             Assert.Equal("Harbour Lights", ((TelevisionShow)Tiles(mainForm)[0].video).series.title);
             Assert.Equal("1 of 1", CountText(mainForm));

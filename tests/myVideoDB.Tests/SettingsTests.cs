@@ -9,7 +9,7 @@ namespace myVideoDB.Tests
         private static Settings OpenSettings()
         {
             MainForm mainForm = OpenMainForm();
-            ((ToolStripButton)mainForm.toolStrip1.Items["settingsButton"]).PerformClick();
+            ((ToolStripButton)mainForm.controlToolStrip.Items["settingsButton"]).PerformClick();
             return OpenForm<Settings>();
         }
 
