@@ -149,11 +149,9 @@ namespace myVideoDB
 			trailerList.SelectedIndex = 0;
 
 			// This text becomes the condition of the query. The type id goes in as a parameter, so
-			// the list holds only videos of type id 3, ordered by title.
+			// the list holds only trailers, ordered by title.
 			string relativeCriteria = "video_type_id = ?video_type_id ORDER BY title";
-			MySqlParameter[] relativeParameters = new MySqlParameter[1];
-			relativeParameters[0] = new MySqlParameter( "?video_type_id", 3 );
-			Dictionary<int, Video> trailers = Video.findByCriteria( relativeCriteria, relativeParameters );
+			Dictionary<int, Video> trailers = Video.findByCriteria( relativeCriteria, new MySqlParameter( "?video_type_id", VideoType.TYPE_TRAILER ) );
 			foreach( KeyValuePair<int, Video> pair in trailers )
 			{
 				trailerList.Items.Add( pair.Value );
@@ -665,9 +663,7 @@ namespace myVideoDB
 						if ( button.Checked )
 						{
 							string criteria = "rating = ?rating";
-							MySqlParameter[] parameters = new MySqlParameter[1];
-							parameters[0] = new MySqlParameter( "?rating", button.Text );
-							Dictionary<int, MpaaRating> mpaaRatings = MpaaRating.findByCriteria( criteria, parameters );
+							Dictionary<int, MpaaRating> mpaaRatings = MpaaRating.findByCriteria( criteria, new MySqlParameter( "?rating", button.Text ) );
 							foreach( KeyValuePair<int, MpaaRating> pair in mpaaRatings )
 							{
 								movie.mpaa_rating = pair.Value;

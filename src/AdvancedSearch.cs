@@ -22,7 +22,7 @@ namespace myVideoDB
 		private void addControlItems()
 		{
 			// Type 1 alone has MPAA ratings and years; other types disable those inputs.
-			if (videoTypeID == 1) 
+			if (videoTypeID == VideoType.TYPE_MOVIE) 
 			{
 				foreach (KeyValuePair<int, MpaaRating> entry in MpaaRating.findAll()) 
 				{
@@ -67,7 +67,7 @@ namespace myVideoDB
 			audioFormatsCheckList.Items.Insert(0, "Any");
 			audioFormatsCheckList.SetItemChecked(0, true);
 			
-			if (videoTypeID != 1)
+			if (videoTypeID != VideoType.TYPE_MOVIE)
 			{
 				yearLowerTextBox.Enabled = false;
 				yearUpperTextBox.Enabled = false;

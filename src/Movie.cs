@@ -31,7 +31,7 @@ namespace myVideoDB
 		public Movie()
 		{
 			// New movies always carry the video type with id 1.
-			video_type = new VideoType(1);
+			video_type = new VideoType(VideoType.TYPE_MOVIE);
 		}
 
 

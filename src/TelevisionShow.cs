@@ -18,7 +18,7 @@ namespace myVideoDB
 
         public TelevisionShow()
         {
-            this.video_type = new VideoType(2);
+            this.video_type = new VideoType(VideoType.TYPE_TELEVISION);
         }
 
         /// <summary>

@@ -9,9 +9,9 @@ namespace myVideoDB
         {
             switch (video_type)
             {
-                case 1:
+                case VideoType.TYPE_MOVIE:
                     return new Movie(id);
-                case 2:
+                case VideoType.TYPE_TELEVISION:
                     return new TelevisionShow(id);
                 default:
                     return new Video(id);
