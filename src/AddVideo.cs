@@ -22,11 +22,11 @@ namespace myVideoDB
 	{
 		private System.Windows.Forms.Label videoTypeLabel;
 		private System.Windows.Forms.ComboBox videoTypeList;
-		private System.Windows.Forms.Panel panel3;
-		private System.Windows.Forms.Panel panel2;
+		private System.Windows.Forms.Panel moviePanel;
+		private System.Windows.Forms.Panel videoPanel;
 		private System.Windows.Forms.TextBox castTextBox;
 		private System.Windows.Forms.Label castLabel;
-		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel listsPanel;
 		private System.Windows.Forms.Label directorLabel;
 		private System.Windows.Forms.TextBox directorTextBox;
 		private System.Windows.Forms.TextBox verticalResolutionTextbox;
@@ -230,7 +230,7 @@ namespace myVideoDB
 			// Set the way that the movie panel looks depending on which VideoType.
 			if ( videoType.video_type == "Movie" )
 			{
-				panel3.Enabled = true;
+				moviePanel.Enabled = true;
 
 				imdbNumber.Enabled = true;
 				yearTextBox.Enabled = true;
@@ -243,7 +243,7 @@ namespace myVideoDB
 			}
 			else if ( videoType.video_type == "Television" )
 			{
-				panel3.Enabled = true;
+				moviePanel.Enabled = true;
 
 				imdbNumber.Enabled = false;
 				yearTextBox.Enabled = false;
@@ -256,7 +256,7 @@ namespace myVideoDB
 			}
 			else
 			{
-				panel3.Enabled = false;
+				moviePanel.Enabled = false;
 			}
 		}
 
@@ -270,9 +270,9 @@ namespace myVideoDB
 		{
 			// All panels stay disabled while the background parse runs, so the fields cannot be
 			// edited while they are being overwritten. enablePanel turns them back on.
-			panel1.Enabled = false;
-			panel2.Enabled = false;
-			panel3.Enabled = false;
+			listsPanel.Enabled = false;
+			videoPanel.Enabled = false;
+			moviePanel.Enabled = false;
 			Thread thread = new Thread( new ParameterizedThreadStart( parseImdb ) );
 			threads.Add( thread );
 			// Background threads do not keep the process alive after the last form closes.
@@ -290,9 +290,9 @@ namespace myVideoDB
 			}
 			else
 			{
-				panel1.Enabled = true;
-				panel2.Enabled = true;
-				panel3.Enabled = true;
+				listsPanel.Enabled = true;
+				videoPanel.Enabled = true;
+				moviePanel.Enabled = true;
 			}
 		}
 
@@ -823,7 +823,7 @@ namespace myVideoDB
 		{
 			this.videoTypeLabel = new System.Windows.Forms.Label();
 			this.videoTypeList = new System.Windows.Forms.ComboBox();
-			this.panel3 = new System.Windows.Forms.Panel();
+			this.moviePanel = new System.Windows.Forms.Panel();
 			this.yearTextBox = new System.Windows.Forms.TextBox();
 			this.yearLabel = new System.Windows.Forms.Label();
 			this.imdbButton = new System.Windows.Forms.Button();
@@ -841,7 +841,7 @@ namespace myVideoDB
 			this.mpaaRatingLabel = new System.Windows.Forms.Label();
 			this.seriesLabel = new System.Windows.Forms.Label();
 			this.seriesList = new System.Windows.Forms.ComboBox();
-			this.panel2 = new System.Windows.Forms.Panel();
+			this.videoPanel = new System.Windows.Forms.Panel();
 			this.imageFindButton = new System.Windows.Forms.Button();
 			this.fileAddButton = new System.Windows.Forms.Button();
 			this.filenameTextBox = new System.Windows.Forms.TextBox();
@@ -868,7 +868,7 @@ namespace myVideoDB
 			this.originalTitleTextBox = new System.Windows.Forms.TextBox();
 			this.titleLabel = new System.Windows.Forms.Label();
 			this.titleTextBox = new System.Windows.Forms.TextBox();
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.listsPanel = new System.Windows.Forms.Panel();
 			this.subtitlesLabel = new System.Windows.Forms.Label();
 			this.subtitlesCheckList = new System.Windows.Forms.CheckedListBox();
 			this.languagesLabel = new System.Windows.Forms.Label();
@@ -879,10 +879,10 @@ namespace myVideoDB
 			this.audioFormatsCheckList = new System.Windows.Forms.CheckedListBox();
 			this.saveButton = new System.Windows.Forms.Button();
 			this.clearButton = new System.Windows.Forms.Button();
-			this.panel3.SuspendLayout();
-			this.panel2.SuspendLayout();
+			this.moviePanel.SuspendLayout();
+			this.videoPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.coverBox)).BeginInit();
-			this.panel1.SuspendLayout();
+			this.listsPanel.SuspendLayout();
 			this.SuspendLayout();
 			// 			
 			// videoTypeLabel
@@ -904,29 +904,29 @@ namespace myVideoDB
 			this.videoTypeList.TabIndex = 1;
 			this.videoTypeList.SelectedIndexChanged += new System.EventHandler(this.videoTypeList_SelectedIndexChanged);
 			// 
-			// panel3
+			// moviePanel
 			// 
-			this.panel3.Controls.Add(this.yearTextBox);
-			this.panel3.Controls.Add(this.yearLabel);
-			this.panel3.Controls.Add(this.imdbButton);
-			this.panel3.Controls.Add(this.mpaaRatingsPanel);
-			this.panel3.Controls.Add(this.summaryTextBox);
-			this.panel3.Controls.Add(this.summaryLabel);
-			this.panel3.Controls.Add(this.taglineTextBox);
-			this.panel3.Controls.Add(this.taglineLabel);
-			this.panel3.Controls.Add(this.seasonList);
-			this.panel3.Controls.Add(this.seasonLabel);
-			this.panel3.Controls.Add(this.imdbNumberLabel);
-			this.panel3.Controls.Add(this.imdbNumber);
-			this.panel3.Controls.Add(this.trailerList);
-			this.panel3.Controls.Add(this.trailerLabel);
-			this.panel3.Controls.Add(this.mpaaRatingLabel);
-			this.panel3.Controls.Add(this.seriesLabel);
-			this.panel3.Controls.Add(this.seriesList);
-			this.panel3.Location = new System.Drawing.Point(585, 12);
-			this.panel3.Name = "panel3";
-			this.panel3.Size = new System.Drawing.Size(195, 541);
-			this.panel3.TabIndex = 4;
+			this.moviePanel.Controls.Add(this.yearTextBox);
+			this.moviePanel.Controls.Add(this.yearLabel);
+			this.moviePanel.Controls.Add(this.imdbButton);
+			this.moviePanel.Controls.Add(this.mpaaRatingsPanel);
+			this.moviePanel.Controls.Add(this.summaryTextBox);
+			this.moviePanel.Controls.Add(this.summaryLabel);
+			this.moviePanel.Controls.Add(this.taglineTextBox);
+			this.moviePanel.Controls.Add(this.taglineLabel);
+			this.moviePanel.Controls.Add(this.seasonList);
+			this.moviePanel.Controls.Add(this.seasonLabel);
+			this.moviePanel.Controls.Add(this.imdbNumberLabel);
+			this.moviePanel.Controls.Add(this.imdbNumber);
+			this.moviePanel.Controls.Add(this.trailerList);
+			this.moviePanel.Controls.Add(this.trailerLabel);
+			this.moviePanel.Controls.Add(this.mpaaRatingLabel);
+			this.moviePanel.Controls.Add(this.seriesLabel);
+			this.moviePanel.Controls.Add(this.seriesList);
+			this.moviePanel.Location = new System.Drawing.Point(585, 12);
+			this.moviePanel.Name = "moviePanel";
+			this.moviePanel.Size = new System.Drawing.Size(195, 541);
+			this.moviePanel.TabIndex = 4;
 			// 
 			// yearTextBox
 			// 
@@ -1075,38 +1075,38 @@ namespace myVideoDB
 			this.seriesList.Size = new System.Drawing.Size(186, 21);
 			this.seriesList.TabIndex = 23;
 			// 
-			// panel2
+			// videoPanel
 			// 
-			this.panel2.Controls.Add(this.imageFindButton);
-			this.panel2.Controls.Add(this.fileAddButton);
-			this.panel2.Controls.Add(this.filenameTextBox);
-			this.panel2.Controls.Add(this.filesLabel);
-			this.panel2.Controls.Add(this.filesListBox);
-			this.panel2.Controls.Add(this.imageLabel);
-			this.panel2.Controls.Add(this.coverBox);
-			this.panel2.Controls.Add(this.castTextBox);
-			this.panel2.Controls.Add(this.castLabel);
-			this.panel2.Controls.Add(this.directorLabel);
-			this.panel2.Controls.Add(this.directorTextBox);
-			this.panel2.Controls.Add(this.verticalResolutionTextbox);
-			this.panel2.Controls.Add(this.resolutionLabel2);
-			this.panel2.Controls.Add(this.resolutionLabel);
-			this.panel2.Controls.Add(this.horizontalResolutionTextbox);
-			this.panel2.Controls.Add(this.durationLabel3);
-			this.panel2.Controls.Add(this.durationLabel2);
-			this.panel2.Controls.Add(this.minutesTextBox);
-			this.panel2.Controls.Add(this.secondsTextBox);
-			this.panel2.Controls.Add(this.durationLabel);
-			this.panel2.Controls.Add(this.hoursTextBox);
-			this.panel2.Controls.Add(this.searchButton);
-			this.panel2.Controls.Add(this.originalTitleLabel);
-			this.panel2.Controls.Add(this.originalTitleTextBox);
-			this.panel2.Controls.Add(this.titleLabel);
-			this.panel2.Controls.Add(this.titleTextBox);
-			this.panel2.Location = new System.Drawing.Point(219, 12);
-			this.panel2.Name = "panel2";
-			this.panel2.Size = new System.Drawing.Size(360, 541);
-			this.panel2.TabIndex = 3;
+			this.videoPanel.Controls.Add(this.imageFindButton);
+			this.videoPanel.Controls.Add(this.fileAddButton);
+			this.videoPanel.Controls.Add(this.filenameTextBox);
+			this.videoPanel.Controls.Add(this.filesLabel);
+			this.videoPanel.Controls.Add(this.filesListBox);
+			this.videoPanel.Controls.Add(this.imageLabel);
+			this.videoPanel.Controls.Add(this.coverBox);
+			this.videoPanel.Controls.Add(this.castTextBox);
+			this.videoPanel.Controls.Add(this.castLabel);
+			this.videoPanel.Controls.Add(this.directorLabel);
+			this.videoPanel.Controls.Add(this.directorTextBox);
+			this.videoPanel.Controls.Add(this.verticalResolutionTextbox);
+			this.videoPanel.Controls.Add(this.resolutionLabel2);
+			this.videoPanel.Controls.Add(this.resolutionLabel);
+			this.videoPanel.Controls.Add(this.horizontalResolutionTextbox);
+			this.videoPanel.Controls.Add(this.durationLabel3);
+			this.videoPanel.Controls.Add(this.durationLabel2);
+			this.videoPanel.Controls.Add(this.minutesTextBox);
+			this.videoPanel.Controls.Add(this.secondsTextBox);
+			this.videoPanel.Controls.Add(this.durationLabel);
+			this.videoPanel.Controls.Add(this.hoursTextBox);
+			this.videoPanel.Controls.Add(this.searchButton);
+			this.videoPanel.Controls.Add(this.originalTitleLabel);
+			this.videoPanel.Controls.Add(this.originalTitleTextBox);
+			this.videoPanel.Controls.Add(this.titleLabel);
+			this.videoPanel.Controls.Add(this.titleTextBox);
+			this.videoPanel.Location = new System.Drawing.Point(219, 12);
+			this.videoPanel.Name = "videoPanel";
+			this.videoPanel.Size = new System.Drawing.Size(360, 541);
+			this.videoPanel.TabIndex = 3;
 			// 
 			// imageFindButton
 			// 
@@ -1335,22 +1335,22 @@ namespace myVideoDB
 			this.titleTextBox.TabIndex = 6;
 			this.titleTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.titleTextBox_KeyUp);
 			// 
-			// panel1
+			// listsPanel
 			// 
-			this.panel1.Controls.Add(this.subtitlesLabel);
-			this.panel1.Controls.Add(this.subtitlesCheckList);
-			this.panel1.Controls.Add(this.languagesLabel);
-			this.panel1.Controls.Add(this.languagesCheckList);
-			this.panel1.Controls.Add(this.genresLabel);
-			this.panel1.Controls.Add(this.genresCheckList);
-			this.panel1.Controls.Add(this.audioFormatsLabel);
-			this.panel1.Controls.Add(this.audioFormatsCheckList);
-			this.panel1.Controls.Add(this.videoTypeList);
-			this.panel1.Controls.Add(this.videoTypeLabel);
-			this.panel1.Location = new System.Drawing.Point(12, 12);
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(201, 541);
-			this.panel1.TabIndex = 7;
+			this.listsPanel.Controls.Add(this.subtitlesLabel);
+			this.listsPanel.Controls.Add(this.subtitlesCheckList);
+			this.listsPanel.Controls.Add(this.languagesLabel);
+			this.listsPanel.Controls.Add(this.languagesCheckList);
+			this.listsPanel.Controls.Add(this.genresLabel);
+			this.listsPanel.Controls.Add(this.genresCheckList);
+			this.listsPanel.Controls.Add(this.audioFormatsLabel);
+			this.listsPanel.Controls.Add(this.audioFormatsCheckList);
+			this.listsPanel.Controls.Add(this.videoTypeList);
+			this.listsPanel.Controls.Add(this.videoTypeLabel);
+			this.listsPanel.Location = new System.Drawing.Point(12, 12);
+			this.listsPanel.Name = "listsPanel";
+			this.listsPanel.Size = new System.Drawing.Size(201, 541);
+			this.listsPanel.TabIndex = 7;
 			// 
 			// subtitlesLabel
 			// 
@@ -1455,19 +1455,19 @@ namespace myVideoDB
 			this.ClientSize = new System.Drawing.Size(792, 593);
 			this.Controls.Add(this.clearButton);
 			this.Controls.Add(this.saveButton);
-			this.Controls.Add(this.panel1);
-			this.Controls.Add(this.panel3);
-			this.Controls.Add(this.panel2);
+			this.Controls.Add(this.listsPanel);
+			this.Controls.Add(this.moviePanel);
+			this.Controls.Add(this.videoPanel);
 			this.Name = "AddVideo";
 			this.Text = "AddVideo";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.AddVideo_Closing);
-			this.panel3.ResumeLayout(false);
-			this.panel3.PerformLayout();
-			this.panel2.ResumeLayout(false);
-			this.panel2.PerformLayout();
+			this.moviePanel.ResumeLayout(false);
+			this.moviePanel.PerformLayout();
+			this.videoPanel.ResumeLayout(false);
+			this.videoPanel.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.coverBox)).EndInit();
-			this.panel1.ResumeLayout(false);
-			this.panel1.PerformLayout();
+			this.listsPanel.ResumeLayout(false);
+			this.listsPanel.PerformLayout();
 			this.ResumeLayout(false);
 		}
 		#endregion

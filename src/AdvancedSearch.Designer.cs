@@ -37,12 +37,12 @@ namespace myVideoDB
 			this.durationLabel = new System.Windows.Forms.Label();
 			this.durationMinutesLowerTextBox = new System.Windows.Forms.TextBox();
 			this.durationMinutesUpperTextBox = new System.Windows.Forms.TextBox();
-			this.label1 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
-			this.label3 = new System.Windows.Forms.Label();
+			this.durationAndLabel = new System.Windows.Forms.Label();
+			this.durationMinutesLabel = new System.Windows.Forms.Label();
+			this.yearAndLabel = new System.Windows.Forms.Label();
 			this.yearUpperTextBox = new System.Windows.Forms.TextBox();
 			this.yearLowerTextBox = new System.Windows.Forms.TextBox();
-			this.label4 = new System.Windows.Forms.Label();
+			this.yearLabel = new System.Windows.Forms.Label();
 			this.searchButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.mpaaRatingLabel = new System.Windows.Forms.Label();
@@ -129,32 +129,32 @@ namespace myVideoDB
 			this.durationMinutesUpperTextBox.Size = new System.Drawing.Size(49, 20);
 			this.durationMinutesUpperTextBox.TabIndex = 6;
 			// 
-			// label1
+			// durationAndLabel
 			// 
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(153, 256);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(25, 13);
-			this.label1.TabIndex = 0;
-			this.label1.Text = "and";
+			this.durationAndLabel.AutoSize = true;
+			this.durationAndLabel.Location = new System.Drawing.Point(153, 256);
+			this.durationAndLabel.Name = "durationAndLabel";
+			this.durationAndLabel.Size = new System.Drawing.Size(25, 13);
+			this.durationAndLabel.TabIndex = 0;
+			this.durationAndLabel.Text = "and";
 			// 
-			// label2
+			// durationMinutesLabel
 			// 
-			this.label2.AutoSize = true;
-			this.label2.Location = new System.Drawing.Point(232, 256);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(46, 13);
-			this.label2.TabIndex = 0;
-			this.label2.Text = "minutes.";
+			this.durationMinutesLabel.AutoSize = true;
+			this.durationMinutesLabel.Location = new System.Drawing.Point(232, 256);
+			this.durationMinutesLabel.Name = "durationMinutesLabel";
+			this.durationMinutesLabel.Size = new System.Drawing.Size(46, 13);
+			this.durationMinutesLabel.TabIndex = 0;
+			this.durationMinutesLabel.Text = "minutes.";
 			// 
-			// label3
+			// yearAndLabel
 			// 
-			this.label3.AutoSize = true;
-			this.label3.Location = new System.Drawing.Point(153, 295);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(25, 13);
-			this.label3.TabIndex = 0;
-			this.label3.Text = "and";
+			this.yearAndLabel.AutoSize = true;
+			this.yearAndLabel.Location = new System.Drawing.Point(153, 295);
+			this.yearAndLabel.Name = "yearAndLabel";
+			this.yearAndLabel.Size = new System.Drawing.Size(25, 13);
+			this.yearAndLabel.TabIndex = 0;
+			this.yearAndLabel.Text = "and";
 			// 
 			// yearUpperTextBox
 			// 
@@ -170,14 +170,14 @@ namespace myVideoDB
 			this.yearLowerTextBox.Size = new System.Drawing.Size(49, 20);
 			this.yearLowerTextBox.TabIndex = 7;
 			// 
-			// label4
+			// yearLabel
 			// 
-			this.label4.AutoSize = true;
-			this.label4.Location = new System.Drawing.Point(30, 295);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(77, 13);
-			this.label4.TabIndex = 0;
-			this.label4.Text = "Year Between:";
+			this.yearLabel.AutoSize = true;
+			this.yearLabel.Location = new System.Drawing.Point(30, 295);
+			this.yearLabel.Name = "yearLabel";
+			this.yearLabel.Size = new System.Drawing.Size(77, 13);
+			this.yearLabel.TabIndex = 0;
+			this.yearLabel.Text = "Year Between:";
 			// 
 			// searchButton
 			// 
@@ -227,12 +227,12 @@ namespace myVideoDB
 			this.Controls.Add(this.mpaaRatingsCheckedList);
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.searchButton);
-			this.Controls.Add(this.label3);
+			this.Controls.Add(this.yearAndLabel);
 			this.Controls.Add(this.yearUpperTextBox);
 			this.Controls.Add(this.yearLowerTextBox);
-			this.Controls.Add(this.label4);
-			this.Controls.Add(this.label2);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.yearLabel);
+			this.Controls.Add(this.durationMinutesLabel);
+			this.Controls.Add(this.durationAndLabel);
 			this.Controls.Add(this.durationMinutesUpperTextBox);
 			this.Controls.Add(this.durationMinutesLowerTextBox);
 			this.Controls.Add(this.durationLabel);
@@ -256,12 +256,12 @@ namespace myVideoDB
 		private System.Windows.Forms.Label durationLabel;
 		internal System.Windows.Forms.TextBox durationMinutesLowerTextBox;
 		internal System.Windows.Forms.TextBox durationMinutesUpperTextBox;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label durationAndLabel;
+		private System.Windows.Forms.Label durationMinutesLabel;
+		private System.Windows.Forms.Label yearAndLabel;
 		internal System.Windows.Forms.TextBox yearUpperTextBox;
 		internal System.Windows.Forms.TextBox yearLowerTextBox;
-		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label yearLabel;
 		private System.Windows.Forms.Button searchButton;
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.Label mpaaRatingLabel;

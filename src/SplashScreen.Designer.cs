@@ -29,8 +29,8 @@ namespace myVideoDB
         private void InitializeComponent()
         {
             this.splashLabel = new System.Windows.Forms.Label();
-            this.panel1 = new System.Windows.Forms.Panel();
-            this.panel1.SuspendLayout();
+            this.splashPanel = new System.Windows.Forms.Panel();
+            this.splashPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // splashLabel
@@ -45,27 +45,27 @@ namespace myVideoDB
             this.splashLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.splashLabel.UseWaitCursor = true;
             // 
-            // panel1
+            // splashPanel
             // 
-            this.panel1.Controls.Add(this.splashLabel);
-            this.panel1.Location = new System.Drawing.Point(12, 12);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(329, 219);
-            this.panel1.TabIndex = 1;
+            this.splashPanel.Controls.Add(this.splashLabel);
+            this.splashPanel.Location = new System.Drawing.Point(12, 12);
+            this.splashPanel.Name = "splashPanel";
+            this.splashPanel.Size = new System.Drawing.Size(329, 219);
+            this.splashPanel.TabIndex = 1;
             // 
             // SplashScreen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(353, 243);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.splashPanel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "SplashScreen";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SplashScreen";
             this.UseWaitCursor = true;
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.splashPanel.ResumeLayout(false);
+            this.splashPanel.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -73,6 +73,6 @@ namespace myVideoDB
         #endregion
 
         private System.Windows.Forms.Label splashLabel;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel splashPanel;
     }
 }

@@ -168,7 +168,7 @@ namespace myVideoDB.Tests
             // Filled from IMDb, the same record is updated.
             form.imdbNumber.Text = "0000101";
             PressKey(form.imdbNumber, Keys.Return);
-            PumpUntil(() => Text(form, "titleTextBox") == "The Lighthouse Keeper's Daughter" && Find<Panel>(form, "panel1").Enabled);
+            PumpUntil(() => Text(form, "titleTextBox") == "The Lighthouse Keeper's Daughter" && Find<Panel>(form, "listsPanel").Enabled);
             Find<Button>(form, "saveButton").PerformClick();
             Assert.Equal(2, Count("SELECT COUNT(*) FROM videos"));
             Assert.Equal(1, Count("SELECT COUNT(*) FROM videos WHERE title = 'The Lighthouse Keeper''s Daughter' AND id = ?id", id));
@@ -183,7 +183,7 @@ namespace myVideoDB.Tests
 
             PressKey(form.imdbNumber, Keys.Return);
 
-            PumpUntil(() => Text(form, "titleTextBox") != "" && Find<Panel>(form, "panel1").Enabled);
+            PumpUntil(() => Text(form, "titleTextBox") != "" && Find<Panel>(form, "listsPanel").Enabled);
             Assert.Equal("The Lighthouse Keeper's Daughter", Text(form, "titleTextBox"));
             Assert.Equal("1", Text(form, "hoursTextBox"));
             Assert.Equal("52", Text(form, "minutesTextBox"));
@@ -209,11 +209,11 @@ namespace myVideoDB.Tests
 
             form.imdbButton_Click(null, System.EventArgs.Empty);
 
-            Assert.False(Find<Panel>(form, "panel2").Enabled);
+            Assert.False(Find<Panel>(form, "videoPanel").Enabled);
             Form message = null;
             PumpUntil(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.GetType().Name == "MessageBoxForm")) != null);
             message.Invoke(new MethodInvoker(message.Close));
-            PumpUntil(() => Find<Panel>(form, "panel1").Enabled && Find<Panel>(form, "panel2").Enabled && Find<Panel>(form, "panel3").Enabled);
+            PumpUntil(() => Find<Panel>(form, "listsPanel").Enabled && Find<Panel>(form, "videoPanel").Enabled && Find<Panel>(form, "moviePanel").Enabled);
             Assert.Equal("Kept", Text(form, "titleTextBox"));
         }
 
@@ -234,7 +234,7 @@ namespace myVideoDB.Tests
 
             Assert.True(search.IsDisposed);
             Assert.Equal("0000303", form.imdbNumber.Text);
-            PumpUntil(() => Text(form, "titleTextBox") == "The Glass Orchard" && Find<Panel>(form, "panel1").Enabled);
+            PumpUntil(() => Text(form, "titleTextBox") == "The Glass Orchard" && Find<Panel>(form, "listsPanel").Enabled);
             Assert.Equal("R", Rating(form));
         }
 
